@@ -15,12 +15,15 @@ public abstract class Driver
         PlayerPrefs.DeleteAll();
     }
 
-    /// <summary>Runs the commands and returns what they printed.</summary>
+    /// <summary>Runs the commands and returns what they printed; no script may throw.</summary>
     protected static string Run(params string[] commands)
     {
         StringWriter output = new StringWriter();
+        StringWriter errors = new StringWriter();
         TextWriter console = Console.Out;
+        TextWriter error = Console.Error;
         Console.SetOut(output);
+        Console.SetError(errors);
         try
         {
             foreach (string command in commands)
@@ -31,7 +34,9 @@ public abstract class Driver
         finally
         {
             Console.SetOut(console);
+            Console.SetError(error);
         }
+        Assert.Equal("", errors.ToString());
         return output.ToString();
     }
 

@@ -28,6 +28,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, Func<GameObject>> prefabs = new Dictionary<string, Func<GameObject>>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         internal static int building;
+        private static bool inFrame;
         internal static string pendingScene;
 
         public static int frameCount { get; private set; }
@@ -208,7 +209,8 @@ namespace UnityEngine
                 return;
             }
             object yielded = routine.body.Current;
-            routine.frame = frameCount + 1;
+            // Between frames, the host's calls belong to the coming frame.
+            routine.frame = inFrame ? frameCount + 1 : frameCount;
             routine.resumeAt = 0;
             routine.endOfFrame = yielded is WaitForEndOfFrame;
             if (routine.endOfFrame)
@@ -228,6 +230,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame()
         {
+            inFrame = true;
             foreach (MonoBehaviour behaviour in behaviours.ToList())
             {
                 if (!behaviour.started && behaviour.awoken && Live(behaviour))
@@ -275,6 +278,7 @@ namespace UnityEngine
                 pendingScene = null;
                 Load(scene);
             }
+            inFrame = false;
             frameCount++;
             time = frameCount / 60.0;
             Input.keys.Clear();
