@@ -168,6 +168,17 @@ public class PlayTests : Driver
     }
 
     [Fact]
+    public void BackKeyWithTheResultOpenClosesItAndLeavesTheGame()
+    {
+        Play();
+        Goal();
+        Run("back", "wait 1");
+        Assert.Equal(-1, Global.balloonstate);
+        Assert.Equal(0, Global.gamestate);
+        Assert.Equal(0f, At("main/0_main").localPosition.x);
+    }
+
+    [Fact]
     public void StarsFollowShotsUsedAndOnlyTheBestIsKept()
     {
         Play();

@@ -31,8 +31,8 @@ namespace UnityEngine
         private static bool inFrame;
         internal static string pendingScene;
 
-        public static int frameCount { get; private set; }
-        public static double time { get; private set; }
+        internal static int frameCount;
+        internal static double time;
 
         public static IReadOnlyList<GameObject> Roots
         {
@@ -285,11 +285,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction
-    {
-    }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
 
@@ -299,18 +295,13 @@ namespace UnityEngine
         }
     }
 
-    public class WaitForEndOfFrame : YieldInstruction
+    public class WaitForEndOfFrame
     {
     }
 
     public static class Time
     {
         public static float timeScale { get; set; } = 1f;
-
-        public static float time
-        {
-            get { return (float)Engine.time; }
-        }
     }
 
     public static class Resources

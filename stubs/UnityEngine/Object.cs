@@ -43,11 +43,6 @@ namespace UnityEngine
                 Engine.destroyQueue.Add(gameObject);
             }
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public class GameObject : Object
@@ -240,7 +235,6 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
     }
 
     public class MonoBehaviour : Behaviour
