@@ -71,10 +71,7 @@ namespace UnityEngine
         {
             foreach (GameObject root in roots)
             {
-                foreach (Transform t in root.transform.Tree())
-                {
-                    t.gameObject.destroyed = true;
-                }
+                MarkDestroyed(root);
             }
             roots.Clear();
             behaviours.Clear();
@@ -145,6 +142,26 @@ namespace UnityEngine
             foreach (Transform t in gameObject.transform.Tree().Where(t => t.gameObject.activeInHierarchy))
             {
                 WakeAll(t.gameObject);
+            }
+        }
+
+        private static void MarkDestroyed(GameObject root)
+        {
+            foreach (Transform t in root.transform.Tree())
+            {
+                t.gameObject.destroyed = true;
+            }
+        }
+
+        /// <summary>Steps the coroutines that are due, those waiting for the end of the frame or the others.</summary>
+        private static void Resume(bool endOfFrame)
+        {
+            foreach (Routine routine in routines.ToList())
+            {
+                if (routines.Contains(routine) && routine.endOfFrame == endOfFrame && routine.frame <= frameCount && time >= routine.resumeAt)
+                {
+                    Step(routine);
+                }
             }
         }
 
@@ -246,26 +263,11 @@ namespace UnityEngine
                     Call(behaviour, "Update");
                 }
             }
-            foreach (Routine routine in routines.ToList())
-            {
-                if (routines.Contains(routine) && !routine.endOfFrame && routine.frame <= frameCount && time >= routine.resumeAt)
-                {
-                    Step(routine);
-                }
-            }
-            foreach (Routine routine in routines.ToList())
-            {
-                if (routines.Contains(routine) && routine.endOfFrame && routine.frame <= frameCount)
-                {
-                    Step(routine);
-                }
-            }
+            Resume(false);
+            Resume(true);
             foreach (GameObject gameObject in destroyQueue.ToList())
             {
-                foreach (Transform t in gameObject.transform.Tree())
-                {
-                    t.gameObject.destroyed = true;
-                }
+                MarkDestroyed(gameObject);
                 gameObject.transform.parent = null;
                 roots.Remove(gameObject);
             }
