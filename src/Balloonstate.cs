@@ -120,6 +120,7 @@ public class Balloonstate : MonoBehaviour {
             speed = 0.6f;
         }
         transform.localPosition = new Vector3(0, y, -1);
+        StopCoroutine("move");
         StartCoroutine("move");
     }
     public IEnumerator move()
@@ -130,11 +131,11 @@ public class Balloonstate : MonoBehaviour {
             y = y + speed;
             if (!upmovebool)
             {
-                // Eases in: once y is below 2, the speed shrinks by a quarter each frame. For
-                // example, -0.5 becomes -0.375. The move ends when y passes 0.
+                // Eases in: once y is below 2, the speed shrinks by a fifth each frame. For
+                // example, -0.5 becomes -0.4. The move ends when y passes 0.
                 if (y < 2f)
                 {
-                    speed = speed * 0.75f;
+                    speed = speed * 0.8f;
                 }
                 if(y < 0f)
                 {
@@ -145,11 +146,11 @@ public class Balloonstate : MonoBehaviour {
             }
             else
             {
-                // Above 5 the speed shrinks by a fifth each frame. The move ends and is clamped
+                // Above 5 the speed shrinks by 15% each frame. The move ends and is clamped
                 // when y passes 8.
                 if (y > 5f)
                 {
-                    speed = speed * 0.8f;
+                    speed = speed * 0.85f;
                 }
                 if (y > 8f)
                 {

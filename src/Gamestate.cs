@@ -119,6 +119,7 @@ public class Gamestate : MonoBehaviour {
         }
         transform.localPosition = new Vector3(x, 0, -0.01f);
         // speed is public, but every move overwrites it here.
+        StopCoroutine("move");
         StartCoroutine("move");
     }
     public IEnumerator move()

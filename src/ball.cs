@@ -244,7 +244,7 @@ public class ball : MonoBehaviour {
    void OnCollisionEnter2D(Collision2D coll)
    {  
      //call ring expand routine
-     if (coll.gameObject.transform.name != "bomb" || coll.gameObject.transform.name != "blackhole" || coll.gameObject.transform.name != "4_ballcontrol" ){
+     if (coll.gameObject.transform.name != "bomb" && coll.gameObject.transform.name != "blackhole" && coll.gameObject.transform.name != "4_ballcontrol" ){
        _ringcontrol.GetComponent<ringcontrol>().ballxy = new Vector2(this.transform.localPosition.x, this.transform.localPosition.y);
        _ringcontrol.GetComponent<ringcontrol>().ringselect();
        audiosource.clip = s_ballcol;

@@ -13,8 +13,8 @@ public class bs : MonoBehaviour {
 	void Start () {
     audiosource = this.gameObject.GetComponent<AudioSource>();
     bsbool = true;  
-    // Starts different from bsbool so the first Update always applies the volume.
-    oldbsbool= false;
+    // Starts different from the flag so the first Update always applies the volume.
+    oldbsbool= !GlobalMember.Global.bsbool;
   }
   
   // Update is called once per frame

@@ -39,11 +39,11 @@ public class TitleTests : Driver
         Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=", Run("tap 3_good"));
         Run("tap 4_share", "wait 1");
         Assert.Equal(3, Global.balloonstate);
-        Assert.True(At("3_share").localPosition.y < 0.01f);
+        Assert.Equal(0f, At("3_share").localPosition.y);
         Run("back", "tap 5_option", "wait 1");
         Assert.Equal(0, Global.balloonstate);
         Assert.True(At("0_option").localPosition.y < 0.01f);
-        Assert.True(At("3_share").localPosition.y > 7.5f);
+        Assert.Equal(8f, At("3_share").localPosition.y);
     }
 
     [Fact]
@@ -56,6 +56,12 @@ public class TitleTests : Driver
         Run("back", "wait 1");
         Assert.Equal(-1, Global.balloonstate);
         Assert.True(At("2_exit").localPosition.y > 7.5f);
+        Run("back", "wait 0.1", "back", "wait 0.1");
+        Assert.Equal(7.49f, At("2_exit").localPosition.y, 2);
+
+        Run("tap 2_stageicon", "wait 0.1", "back", "wait 0.1");
+        Assert.Equal(-11.5f, At("main/0_main").localPosition.x, 2);
+        Run("wait 1");
 
         Run("tap 2_stageicon", "wait 1", "back", "wait 1");
         Assert.Equal(0, Global.gamestate);

@@ -13,6 +13,7 @@ namespace UnityEngine
         internal class Routine
         {
             public MonoBehaviour owner;
+            public string name;
             public IEnumerator body;
             public int frame;
             public double resumeAt;
@@ -163,6 +164,11 @@ namespace UnityEngine
                     Step(routine);
                 }
             }
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner, string name)
+        {
+            routines.RemoveAll(r => r.owner == owner && r.name == name);
         }
 
         internal static void StopInactiveCoroutines()

@@ -247,7 +247,13 @@ namespace UnityEngine
         {
             MethodInfo method = Engine.Method(GetType(), methodName);
             System.Collections.IEnumerator routine = (System.Collections.IEnumerator)method.Invoke(this, null);
-            Engine.Step(new Engine.Routine { owner = this, body = routine });
+            Engine.Step(new Engine.Routine { owner = this, name = methodName, body = routine });
+        }
+
+        /// <summary>Stops the coroutines of this behaviour that were started under that name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            Engine.StopCoroutines(this, methodName);
         }
     }
 }
