@@ -21,7 +21,6 @@ public class breakpiece : MonoBehaviour
     public int ranradian;
     private int colornum;
     private string obname;
-    private static Dictionary<string, int> bn;
 
     private void Awake()
     {
