@@ -175,8 +175,8 @@ public class ball : MonoBehaviour {
         rigid.velocity = new Vector2(0f, 0f);
         // Unit direction from the ball to the hole, used to walk the ball in.
         goaldeg = RadianToDegree(System.Math.Atan2(goaly - this.transform.localPosition.y, goalx - this.transform.localPosition.x)); 
-        goaldy = (float)System.Math.Sin(DegreeToRadian(goaldeg));
-        goaldx = (float)System.Math.Cos(DegreeToRadian(goaldeg));
+        goaldy = System.Math.Sin(DegreeToRadian(goaldeg));
+        goaldx = System.Math.Cos(DegreeToRadian(goaldeg));
         // Kept relative to the goal so the ball follows the hole if it moves.
         ballpos.x = this.transform.localPosition.x - _goal.transform.localPosition.x;
         ballpos.y = this.transform.localPosition.y - _goal.transform.localPosition.y; 

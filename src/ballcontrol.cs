@@ -67,7 +67,7 @@ public class ballcontrol : MonoBehaviour {
 
     if(controlbool == true){
       //mousedown coordinate update
-      mousedown = (Vector2)Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y)); 
+      mousedown = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y)); 
  
       // Only aims when the expected child is the ball; otherwise the press is ignored.
       if(this.transform.parent.GetChild(1).GetChild(0).GetChild(0).name == "ball"){
@@ -106,7 +106,7 @@ public class ballcontrol : MonoBehaviour {
   //dis_operation control degree and disp.
   public IEnumerator dis_operation(){
     while(true){
-        mouseup = (Vector2)Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y)); 
+        mouseup = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y)); 
         
         //degree 
         deg = RadianToDegree(System.Math.Atan2(mouseup.y - mousedown.y, mouseup.x - mousedown.x)); 
@@ -139,8 +139,8 @@ public class ballcontrol : MonoBehaviour {
       if(ballbool == true){
         stopbool = true;
         // Negated so the ball goes opposite the drag.
-        dy = -(float)System.Math.Sin(DegreeToRadian(deg));
-        dx = -(float)System.Math.Cos(DegreeToRadian(deg));
+        dy = -System.Math.Sin(DegreeToRadian(deg));
+        dx = -System.Math.Cos(DegreeToRadian(deg));
         _ball.GetComponent<ball>().dx = dx;
         _ball.GetComponent<ball>().dy = dy;
         _ball.GetComponent<ball>().dis = dis;
